@@ -169,6 +169,11 @@ internal sealed partial class _SmallBasicProgram
 			Microsoft.SmallBasic.Library.TextWindow.PauseIfVisible();
 	Microsoft.SmallBasic.Library.Internal.SmallBasicApplication.EndProgram();
 	}
+	[STAThread]
+	static void Main()
+	{
+		_Main();
+	}
 
 	/// <summary>
 	/// Represents the initialize_startscreen subroutine in SmallBasic
