@@ -18,7 +18,7 @@ namespace Microsoft.SmallBasic.Library
         private string text;
         private List<KeyValuePair<string, Primitive>> entries;
 
-        public Primitive(string value) { text = value; entries = null; }
+        private Primitive(string value) { text = value; entries = null; }
 
         internal Primitive(decimal value) : this(value.ToString("0.############################", CultureInfo.CurrentCulture)) { }
 

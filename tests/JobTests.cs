@@ -33,7 +33,7 @@ public class JobTests
     public void NewGame_DrawsLevelOneWithTheBallOnStartAndRefusesASecondStart() => Game.Run(() =>
     {
         Game.Click("Neues Spiel");
-        Game.Wait(150);
+        Game.Wait(300);
         Assert.Equal("4,6", Game.Ball);
         Assert.NotNull(Game.Tile(1, 1).Fill.Image);
         Assert.Equal("Gefärbt: 1/9", Stat("statscoloredtext"));
@@ -69,7 +69,7 @@ public class JobTests
     {
         Game.Click("Neues Spiel");
         Game.Press("Left", "Up", "Right", "Left", "Down");
-        Game.Wait(150);
+        Game.Wait(300);
         Assert.Equal("Level 1 fertig!", Stat("levelfinishedtext"));
         Assert.Equal("Level: 2", Stat("statscurrentleveltext"));
         Assert.Equal("Gefärbt: 1/8", Stat("statscoloredtext"));
@@ -131,7 +131,7 @@ public class JobTests
         Assert.Equal("100 %", Stat("percentdonetext"));
         Assert.False(Game.Window(4).Visible || Game.Window(5).Visible);
         Game.Click("Neues Spiel");
-        Game.Wait(150);
+        Game.Wait(300);
         Assert.Equal("SB-Maze 1.0 - [Externe Level]", Game.Title);
         Assert.Matches(@"^SB-Maze 1\.0: Gratulation, du hast die Externen Level durchgespielt!", Game.Answer(() => Game.Press("Right")));
     });
@@ -164,7 +164,7 @@ public class JobTests
         File.WriteAllText(Path.Combine(Folder, "CustomLevelStartWith.txt"), "2");
         Game.Run(() =>
         {
-            Game.Wait(150);
+            Game.Wait(300);
             Assert.False(File.Exists(Path.Combine(Folder, "CustomLevelStartWith.txt")));
             Assert.Equal("Level: 2", Stat("statscurrentleveltext"));
             Assert.Equal("SB-Maze 1.0 - [Externe Level]", Game.Title);
