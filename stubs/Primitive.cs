@@ -28,8 +28,7 @@ namespace Microsoft.SmallBasic.Library
         public static implicit operator bool(Primitive value) => ConvertToBoolean(value);
 
         internal string Text => entries == null ? text ?? "" : string.Concat(entries.Select(e => Escape(e.Key) + "=" + Escape(e.Value.Text) + ";"));
-        internal bool IsNumber => decimal.TryParse(Text, NumberStyles.Float, CultureInfo.CurrentCulture, out _);
-        internal decimal Number => decimal.TryParse(Text, NumberStyles.Float, CultureInfo.CurrentCulture, out var d) ? d : 0;
+        internal decimal Number => IsNumber(out decimal number) ? number : 0;
         internal List<KeyValuePair<string, Primitive>> Entries => entries ?? Parse(text ?? "");
 
         private bool IsEmpty => entries == null ? string.IsNullOrEmpty(text) : entries.Count == 0;
@@ -40,7 +39,7 @@ namespace Microsoft.SmallBasic.Library
 
         public static bool ConvertToBoolean(Primitive value) => string.Equals(value.Text, "True", System.StringComparison.OrdinalIgnoreCase);
 
-        public static Primitive operator +(Primitive a, Primitive b) => a.IsNumber && b.IsNumber ? new Primitive(a.Number + b.Number) : new Primitive(a.Text + b.Text);
+        public static Primitive operator +(Primitive a, Primitive b) => a.IsNumber(out decimal x) && b.IsNumber(out decimal y) ? new Primitive(x + y) : new Primitive(a.Text + b.Text);
         public static Primitive operator -(Primitive a, Primitive b) => new Primitive(a.Number - b.Number);
         public static Primitive operator *(Primitive a, Primitive b) => new Primitive(a.Number * b.Number);
         public static Primitive operator /(Primitive a, Primitive b) => new Primitive(a.Number / b.Number);
@@ -82,9 +81,11 @@ namespace Microsoft.SmallBasic.Library
 
         private static Primitive Truth(bool value) => new Primitive(value ? "True" : "False");
 
-        private static int Compare(Primitive a, Primitive b) => a.IsNumber && b.IsNumber ? a.Number.CompareTo(b.Number) : string.CompareOrdinal(a.Text, b.Text);
+        private bool IsNumber(out decimal number) => decimal.TryParse(Text, NumberStyles.Float, CultureInfo.CurrentCulture, out number);
 
-        private static string Key(Primitive index) => index.IsNumber ? new Primitive(index.Number).Text : index.Text;
+        private static int Compare(Primitive a, Primitive b) => a.IsNumber(out decimal x) && b.IsNumber(out decimal y) ? x.CompareTo(y) : string.CompareOrdinal(a.Text, b.Text);
+
+        private static string Key(Primitive index) => index.IsNumber(out decimal number) ? new Primitive(number).Text : index.Text;
 
         private static string Escape(string value) => value.Replace("\\", "\\\\").Replace(";", "\\;").Replace("=", "\\=");
 
