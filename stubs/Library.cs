@@ -100,23 +100,13 @@ namespace Microsoft.SmallBasic.Library
 
         public static void Move(Primitive shapeName, Primitive x, Primitive y) => Shape.Find(shapeName).Move(x, y);
 
-        public static void SetText(Primitive shapeName, Primitive text)
-        {
-            Shape shape = Shape.Find(shapeName);
-            shape.Text = text.Text;
-            shape.Changed();
-        }
+        public static void SetText(Primitive shapeName, Primitive text) => Shape.Change(shapeName, shape => shape.Text = text.Text);
 
         public static void ShowShape(Primitive shapeName) => Shape.Find(shapeName).Show(true);
 
         public static void HideShape(Primitive shapeName) => Shape.Find(shapeName).Show(false);
 
-        public static void SetOpacity(Primitive shapeName, Primitive level)
-        {
-            Shape shape = Shape.Find(shapeName);
-            shape.Opacity = (int)level.Number;
-            shape.Changed();
-        }
+        public static void SetOpacity(Primitive shapeName, Primitive level) => Shape.Change(shapeName, shape => shape.Opacity = (int)level.Number);
     }
 
     public static class Controls

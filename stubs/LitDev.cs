@@ -247,12 +247,7 @@ namespace LitDev
 
         public static Primitive BrushImage(Primitive imageName) => NewBrush(new Fill { Image = Window.LoadImage(imageName) });
 
-        public static void BrushShape(Primitive shapeName, Primitive brushName)
-        {
-            Shape shape = Shape.Find(shapeName);
-            shape.Fill = (Fill)Window.Objects[brushName.Text];
-            shape.Changed();
-        }
+        public static void BrushShape(Primitive shapeName, Primitive brushName) => Shape.Change(shapeName, shape => shape.Fill = (Fill)Window.Objects[brushName.Text]);
 
         public static void BrushRectangle(Primitive brushName, Primitive x, Primitive y, Primitive width, Primitive height)
         {
@@ -262,34 +257,15 @@ namespace LitDev
         }
 
         /// <summary>The colour of a text shape, of a progress bar's bar, or of a shape's outline.</summary>
-        public static void PenColour(Primitive shapeName, Primitive penColour)
-        {
-            Shape shape = Shape.Find(shapeName);
-            shape.Pen = Window.ColorOf(penColour);
-            shape.Changed();
-        }
+        public static void PenColour(Primitive shapeName, Primitive penColour) => Shape.Change(shapeName, shape => shape.Pen = Window.ColorOf(penColour));
 
-        public static void PenWidth(Primitive shapeName, Primitive penWidth)
-        {
-            Shape shape = Shape.Find(shapeName);
-            shape.PenWidth = (float)penWidth.Number;
-            shape.Changed();
-        }
+        public static void PenWidth(Primitive shapeName, Primitive penWidth) => Shape.Change(shapeName, shape => shape.PenWidth = (float)penWidth.Number);
 
-        public static void Font(Primitive shapeName, Primitive fontName, Primitive fontSize, Primitive bold, Primitive italic)
-        {
-            Shape shape = Shape.Find(shapeName);
-            shape.Font = new System.Drawing.Font(fontName.Text, (float)fontSize.Number, (bold ? FontStyle.Bold : 0) | (italic ? FontStyle.Italic : 0), GraphicsUnit.Pixel);
-            shape.Changed();
-        }
+        public static void Font(Primitive shapeName, Primitive fontName, Primitive fontSize, Primitive bold, Primitive italic) => Shape.Change(shapeName, shape =>
+            shape.Font = new System.Drawing.Font(fontName.Text, (float)fontSize.Number, (bold ? FontStyle.Bold : 0) | (italic ? FontStyle.Italic : 0), GraphicsUnit.Pixel));
 
         /// <summary>Higher draws above; shapes stay under the controls.</summary>
-        public static void ZIndex(Primitive shapeName, Primitive zIndex)
-        {
-            Shape shape = Shape.Find(shapeName);
-            shape.Z = (int)zIndex.Number;
-            shape.Changed();
-        }
+        public static void ZIndex(Primitive shapeName, Primitive zIndex) => Shape.Change(shapeName, shape => shape.Z = (int)zIndex.Number);
 
         public static void SetSize(Primitive shapeName, Primitive width, Primitive height) => Shape.Find(shapeName).SetSize(width, height);
 

@@ -109,7 +109,7 @@ namespace Microsoft.SmallBasic.Library
             var shape = new Shape
             {
                 Name = NewName(kind), Kind = kind, Window = this, Control = control, Width = width, Height = height, Fill = new Fill(BrushColor),
-                Pen = kind == "Text" || kind == "ProgressBar" ? BrushColor : PenColor, PenWidth = PenWidth, Font = CurrentFont,
+                Pen = kind == "Text" || kind == "ProgressBar" ? BrushColor : PenColor, PenWidth = PenWidth, Font = kind == "Text" ? CurrentFont : null,
             };
             Objects[shape.Name] = shape;
             Items.Add(shape);
@@ -150,6 +150,14 @@ namespace Microsoft.SmallBasic.Library
 
         /// <summary>A name that stands for no shape gives a shape of no window, so the call does nothing.</summary>
         internal static Shape Find(Primitive name) => Window.Objects.TryGetValue(name.Text, out object shape) && shape is Shape found ? found : new Shape();
+
+        /// <summary>Makes the change to the shape of that name and draws it again.</summary>
+        internal static void Change(Primitive name, Action<Shape> change)
+        {
+            Shape shape = Find(name);
+            change(shape);
+            shape.Changed();
+        }
 
         internal void Changed() => Window?.Invalidate();
 
