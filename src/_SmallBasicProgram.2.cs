@@ -257,11 +257,13 @@ internal sealed partial class _SmallBasicProgram
             level = Microsoft.SmallBasic.Library.File.ReadContents((Microsoft.SmallBasic.Library.Program.Directory + "\\CustomLevelStartWith.txt"));
             Microsoft.SmallBasic.Library.File.DeleteFile((Microsoft.SmallBasic.Library.Program.Directory + "\\CustomLevelStartWith.txt"));
             gamemode = "ExternalLevels";
-            // The combo box and path box are set to match the external mode, so the selector
-            // window shows the same state as the game that is already running.
+            // The combo box and path box in window 4 are set to match the external mode, so the
+            // selector window shows the same state as the game that is already running.
+            LitDev.LDWindows.CurrentID = 4;
             LitDev.LDControls.ComboBoxSelect(gamemodeselbox, 2);
             filepath = (Microsoft.SmallBasic.Library.Program.Directory + "\\CustomLevels.lev");
             Microsoft.SmallBasic.Library.Controls.SetTextBoxText(customlevelpathbox, filepath);
+            LitDev.LDWindows.CurrentID = 1;
             // Level data must be loaded before drawlevel and startlevel, which use it to build the
             // board.
             loadcustomleveldata();

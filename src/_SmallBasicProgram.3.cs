@@ -252,7 +252,7 @@ internal sealed partial class _SmallBasicProgram
         colorareacubestotal = 0;
         {
             x = 1;
-            for (; (x <= (maxlevel - 1)); x = (x + 1))
+            for (; (x <= playfieldwidth); x = (x + 1))
             {
                 {
                     y = 1;

@@ -9,8 +9,9 @@ internal sealed partial class _SmallBasicProgram
   internal static void nextlevel()
   {
     // Cleared first so the slide loops and key handling stop acting on the board while the finish
-    // message plays.
+    // message plays, and processnextkey does not replay the last key in the next level.
     gamerunning = 0;
+    nextkey = "";
     LitDev.LDTimer.Pause(statsrefreshtimer);
     LitDev.LDStopwatch.Stop(gametimetimer);
     Shapes.SetText(levelfinishedtext, "Level " + level + " fertig!");

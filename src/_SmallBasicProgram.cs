@@ -222,9 +222,9 @@ internal sealed partial class _SmallBasicProgram
 			Microsoft.SmallBasic.Library.GraphicsWindow.FontSize = 12;
 			Microsoft.SmallBasic.Library.GraphicsWindow.BrushColor = "Black";
 			starttext = Microsoft.SmallBasic.Library.Shapes.AddText("Spiel startet...");
-			// Placed at y=220, which is the window height, so this text sits at the very bottom
-			// edge of the start screen.
-			Microsoft.SmallBasic.Library.Shapes.Move(starttext, 10, 220);
+			// Placed at y=204, below the progress bar, so this text sits at the very bottom edge of
+			// the 220 pixel high start screen.
+			Microsoft.SmallBasic.Library.Shapes.Move(starttext, 10, 204);
 			Microsoft.SmallBasic.Library.GraphicsWindow.BrushColor = "#0080FF";
 			// Progress values rise with each init step (3 here, 6 after the main window), so each
 			// step's value must stay above the one before it.

@@ -117,7 +117,11 @@ public class JobTests
     public void Mode_AnExternalFileIsChosenLoadedAndPlayed() => Game.Run(() =>
     {
         string file = Path.Combine(Folder, "Mode.lev");
-        File.WriteAllLines(file, new[] { "LevelData[1][1] = \"XXXXX\"", "LevelData[1][2] = \"XSOOX\"", "LevelData[1][3] = \"XXXXX\"" });
+        File.WriteAllLines(file, new[]
+        {
+            "LevelData[1][1] = \"XXXXX\"", "LevelData[1][2] = \"XSOOX\"", "LevelData[1][3] = \"XXXXX\"",
+            "LevelData[2][1] = \"XXXX\"", "LevelData[2][2] = \"XSOX\"", "LevelData[2][3] = \"XOOX\"", "LevelData[2][4] = \"XXXX\"",
+        });
         Game.Click("Modus...");
         Assert.True(Game.Window(4).Visible);
         ((ComboBox)Game.Shape("gamemodeselbox").Control).SelectedIndex = 1;
@@ -127,13 +131,22 @@ public class JobTests
         Game.ChooseFile(file, () => Game.ClickButton("fileselectbtn"));
         Assert.Equal(file, Game.Shape("customlevelpathbox").Control.Text);
         Game.ClickButton("gamemodeokbtn");
-        Assert.Equal("Lade Level: 1/1", Stat("loadsavetext"));
+        Assert.Equal("Lade Level: 2/2", Stat("loadsavetext"));
         Assert.Equal("100 %", Stat("percentdonetext"));
         Assert.False(Game.Window(4).Visible || Game.Window(5).Visible);
         Game.Click("Neues Spiel");
         Game.Wait(300);
         Assert.Equal("SB-Maze 1.0 - [Externe Level]", Game.Title);
-        Assert.Matches(@"^SB-Maze 1\.0: Gratulation, du hast die Externen Level durchgespielt!", Game.Answer(() => Game.Press("Right")));
+        // A slide step longer than the 50 ms wait before a level starts: level 2 starts while the
+        // last slide of level 1 still waits, and its key must not move the ball in level 2.
+        Game.SetField("movementdelay", 200);
+        Game.Press("Right");
+        Game.Wait(300);
+        Assert.Equal("2,2", Game.Ball);
+        Assert.Equal("Level: 2", Stat("statscurrentleveltext"));
+        // Level 1 was wider: its wall in column 5 is gone from the narrower level 2.
+        Assert.Equal("", Game.Field("cubetype")[5][2].ToString());
+        Assert.Matches(@"^SB-Maze 1\.0: Gratulation, du hast die Externen Level durchgespielt!", Game.Answer(() => Game.Press("Right", "Down", "Left")));
     });
 
     [Fact]
