@@ -20,23 +20,13 @@ internal sealed partial class _SmallBasicProgram
       // Any other value does nothing and leaves the dialog open.
       if (Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean(LitDev.LDControls.ComboBoxGetSelected(gamemodeselbox) == 1)) {
         gamemode = "InternalLevels";
-        y = 1;
-        while (true) {
-          // This clears leveldata[x][y] to "" before new data is loaded, so no cells from the
-          // previous level set are left behind. The bound uses maxlevel as it stands now, which is
-          // the level count of the set loaded before. maxlevel is only reassigned afterwards.
-          if (!Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean((y<=((playfieldheight*maxlevel)-1)))) {
-            break;
-          }
-          x = 1;
-          while (true) {
-            if (!Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean((x<=playfieldwidth))) {
-              break;
-            }
+        // This clears leveldata[x][y] to "" before new data is loaded, so no cells from the
+        // previous level set are left behind. The bound uses maxlevel as it stands now, which is
+        // the level count of the set loaded before. maxlevel is only reassigned afterwards.
+        for (y = 1; Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean(y<=((playfieldheight*maxlevel)-1)); y = y+1) {
+          for (x = 1; Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean(x<=playfieldwidth); x = x+1) {
             leveldata = Microsoft.SmallBasic.Library.Primitive.SetArrayValue(Microsoft.SmallBasic.Library.Primitive.SetArrayValue("",Microsoft.SmallBasic.Library.Primitive.GetArrayValue(leveldata,x),y),leveldata,x);
-            x = x+1;
           }
-          y = y+1;
         }
         // maxlevel has to be set before loadleveldata runs, and only after the old grid has been
         // cleared with the old count.
@@ -55,20 +45,10 @@ internal sealed partial class _SmallBasicProgram
           } else {
             // This does the same clearing as in the built-in branch. Here the new maxlevel is left
             // for loadcustomleveldata to set.
-            y = 1;
-            while (true) {
-              if (!Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean((y<=((playfieldheight*maxlevel)-1)))) {
-                break;
-              }
-              x = 1;
-              while (true) {
-                if (!Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean((x<=playfieldwidth))) {
-                  break;
-                }
+            for (y = 1; Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean(y<=((playfieldheight*maxlevel)-1)); y = y+1) {
+              for (x = 1; Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean(x<=playfieldwidth); x = x+1) {
                 leveldata = Microsoft.SmallBasic.Library.Primitive.SetArrayValue(Microsoft.SmallBasic.Library.Primitive.SetArrayValue("",Microsoft.SmallBasic.Library.Primitive.GetArrayValue(leveldata,x),y),leveldata,x);
-                x = x+1;
               }
-              y = y+1;
             }
             gamemode = "ExternalLevels";
             loadcustomleveldata();
@@ -178,20 +158,10 @@ internal sealed partial class _SmallBasicProgram
     Microsoft.SmallBasic.Library.Shapes.HideShape(playercircleunderground);
     // Every cube of the current level, rows times levellength, is made transparent. This has to
     // happen before level changes, because the row count is taken from leveldata[level].
-    y = 1;
-    while (true) {
-      if (!Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean((y<=Microsoft.SmallBasic.Library.Array.GetItemCount(Microsoft.SmallBasic.Library.Primitive.GetArrayValue(leveldata,level))))) {
-        break;
-      }
-      x = 1;
-      while (true) {
-        if (!Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean((x<=levellength))) {
-          break;
-        }
+    for (y = 1; Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean(y<=Microsoft.SmallBasic.Library.Array.GetItemCount(Microsoft.SmallBasic.Library.Primitive.GetArrayValue(leveldata,level))); y = y+1) {
+      for (x = 1; Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean(x<=levellength); x = x+1) {
         LitDev.LDShapes.BrushColour(Microsoft.SmallBasic.Library.Primitive.GetArrayValue(Microsoft.SmallBasic.Library.Primitive.GetArrayValue(cube,x),y),"Transparent");
-        x = x+1;
       }
-      y = y+1;
     }
     // The title is set back to the bare version, which drops the mode suffix that refreshstats
     // adds.
