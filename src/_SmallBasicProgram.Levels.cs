@@ -11,81 +11,69 @@ internal sealed partial class _SmallBasicProgram
         maxlevel = LitDev.LDText.Split(maxlevel[1], @"]");
         maxlevel = maxlevel[1];
         maxlevel += 1;
+        for (i = 1; (i <= (maxlevel - 1)); i = (i + 1))
         {
-            i = 1;
-            for (; (i <= (maxlevel - 1)); i = (i + 1))
+            for (j = 1; (j <= playfieldheight); j = (j + 1))
             {
-                {
-                    j = 1;
-                    for (; (j <= playfieldheight); j = (j + 1))
-                    {
-                        // Every row of every level is blanked first, up to playfieldheight, so no
-                        // row is left over from an earlier load.
-                        leveldata = Microsoft.SmallBasic.Library.Primitive.SetArrayValue(Microsoft.SmallBasic.Library.Primitive.SetArrayValue(@"", leveldata[i], j), leveldata, i);
-                    }
-                }
+                // Every row of every level is blanked first, up to playfieldheight, so no
+                // row is left over from an earlier load.
+                leveldata = Microsoft.SmallBasic.Library.Primitive.SetArrayValue(Microsoft.SmallBasic.Library.Primitive.SetArrayValue(@"", leveldata[i], j), leveldata, i);
             }
         }
         showsaveloadprogressbar();
+        for (levelnr = 1; (levelnr <= (maxlevel - 1)); levelnr = (levelnr + 1))
         {
-            levelnr = 1;
-            for (; (levelnr <= (maxlevel - 1)); levelnr = (levelnr + 1))
+            currentrow = 0;
+            rowsfound = 0;
+            firstrowfound = 0;
+            secondrowfound = 0;
+            allrowsfound = 0;
+            firstrow = 0;
+            secondrow = 0;
+            while ((allrowsfound == 0))
             {
-                currentrow = 0;
-                rowsfound = 0;
-                firstrowfound = 0;
-                secondrowfound = 0;
-                allrowsfound = 0;
-                firstrow = 0;
-                secondrow = 0;
-                while ((allrowsfound == 0))
+                currentrow += 1;
+                rowstring = Microsoft.SmallBasic.Library.File.ReadLine(filepath, currentrow);
+                levelnrtest = LitDev.LDText.Split(rowstring, @"LevelData[");
+                levelnrtest = LitDev.LDText.Split(levelnrtest[1], @"]");
+                levelnrtest = levelnrtest[1];
+                if ((levelnr == levelnrtest))
                 {
-                    currentrow += 1;
-                    rowstring = Microsoft.SmallBasic.Library.File.ReadLine(filepath, currentrow);
-                    levelnrtest = LitDev.LDText.Split(rowstring, @"LevelData[");
-                    levelnrtest = LitDev.LDText.Split(levelnrtest[1], @"]");
-                    levelnrtest = levelnrtest[1];
-                    if ((levelnr == levelnrtest))
+                    if ((firstrowfound != 1))
                     {
-                        if ((firstrowfound != 1))
-                        {
-                            firstrow = currentrow;
-                            firstrowfound = 1;
-                        }
+                        firstrow = currentrow;
+                        firstrowfound = 1;
                     }
-                    else {
-                        // An empty parsed number ends the last level's block, so the last level
-                        // needs a line after its rows that carries no level number.
-                        if (((levelnr + 1) == levelnrtest || levelnrtest == @""))
+                }
+                else {
+                    // An empty parsed number ends the last level's block, so the last level
+                    // needs a line after its rows that carries no level number.
+                    if (((levelnr + 1) == levelnrtest || levelnrtest == @""))
+                    {
+                        if ((secondrowfound != 1))
                         {
-                            if ((secondrowfound != 1))
-                            {
-                                lastrow = (currentrow - 1);
-                                allrowsfound = 1;
-                                secondrowfound = 1;
-                            }
+                            lastrow = (currentrow - 1);
+                            allrowsfound = 1;
+                            secondrowfound = 1;
                         }
                     }
                 }
-                levelrows = ((lastrow + 1) - firstrow);
-                leveldatarow = 0;
-                {
-                    i = firstrow;
-                    for (; (i <= lastrow); i = (i + 1))
-                    {
-                        refreshsaveloadprogressbar();
-                        rowstring = Microsoft.SmallBasic.Library.File.ReadLine(filepath, i);
-                        leveldatarow += 1;
-                        // Strips the "LevelData[n][r] = " prefix. r is counted from 1 within the
-                        // level, so the file's row indices must start at 1 and run without gaps,
-                        // or the prefix is not matched. Example: LevelData[2][3] = "XOOX" becomes
-                        // "XOOX" after the next line.
-                        leveldata = Microsoft.SmallBasic.Library.Primitive.SetArrayValue(Microsoft.SmallBasic.Library.Primitive.SetArrayValue(LitDev.LDText.Replace(rowstring, (((@"LevelData[" + levelnr) + @"][") + leveldatarow) + @"] = ", @""), leveldata[levelnr], leveldatarow), leveldata, levelnr);
-                        // Character 34 is the double quote, so this removes the quotes around the
-                        // row text.
-                        leveldata = Microsoft.SmallBasic.Library.Primitive.SetArrayValue(Microsoft.SmallBasic.Library.Primitive.SetArrayValue(LitDev.LDText.Replace(leveldata[levelnr][leveldatarow], Microsoft.SmallBasic.Library.Text.GetCharacter(34), @""), leveldata[levelnr], leveldatarow), leveldata, levelnr);
-                    }
-                }
+            }
+            levelrows = ((lastrow + 1) - firstrow);
+            leveldatarow = 0;
+            for (i = firstrow; (i <= lastrow); i = (i + 1))
+            {
+                refreshsaveloadprogressbar();
+                rowstring = Microsoft.SmallBasic.Library.File.ReadLine(filepath, i);
+                leveldatarow += 1;
+                // Strips the "LevelData[n][r] = " prefix. r is counted from 1 within the
+                // level, so the file's row indices must start at 1 and run without gaps,
+                // or the prefix is not matched. Example: LevelData[2][3] = "XOOX" becomes
+                // "XOOX" after the next line.
+                leveldata = Microsoft.SmallBasic.Library.Primitive.SetArrayValue(Microsoft.SmallBasic.Library.Primitive.SetArrayValue(LitDev.LDText.Replace(rowstring, (((@"LevelData[" + levelnr) + @"][") + leveldatarow) + @"] = ", @""), leveldata[levelnr], leveldatarow), leveldata, levelnr);
+                // Character 34 is the double quote, so this removes the quotes around the
+                // row text.
+                leveldata = Microsoft.SmallBasic.Library.Primitive.SetArrayValue(Microsoft.SmallBasic.Library.Primitive.SetArrayValue(LitDev.LDText.Replace(leveldata[levelnr][leveldatarow], Microsoft.SmallBasic.Library.Text.GetCharacter(34), @""), leveldata[levelnr], leveldatarow), leveldata, levelnr);
             }
         }
         hidesaveloadprogressbar();
@@ -170,25 +158,19 @@ internal sealed partial class _SmallBasicProgram
     internal static void createalllevelshapes()
     {
         LitDev.LDWindows.CurrentID = 1;
+        for (x = 1; (x <= playfieldwidth); x = (x + 1))
         {
-            x = 1;
-            for (; (x <= playfieldwidth); x = (x + 1))
+            for (y = 1; (y <= playfieldheight); y = (y + 1))
             {
-                {
-                    y = 1;
-                    for (; (y <= playfieldheight); y = (y + 1))
-                    {
-                        cube = Microsoft.SmallBasic.Library.Primitive.SetArrayValue(Microsoft.SmallBasic.Library.Primitive.SetArrayValue(Microsoft.SmallBasic.Library.Shapes.AddRectangle(cubesize, cubesize), cube[x], y), cube, x);
-                        LitDev.LDShapes.BrushColour(cube[x][y], @"Transparent");
-                        // Cell (1,1) sits one cube in from the left and one cube below statsspace,
-                        // so index 0 is a margin.
-                        Microsoft.SmallBasic.Library.Shapes.Move(cube[x][y], (x * cubesize), ((y * cubesize) + statsspace));
-                        shapescreated += 1;
-                        // The bar starts at 20. Example: a 10x10 grid with 50 shapes counted gives
-                        // 50/100*100 + 20 = 70.
-                        LitDev.LDControls.ProgressBarValue(progressbar, ((((shapescreated / (playfieldwidth * playfieldheight)) * 100) + 20)));
-                    }
-                }
+                cube = Microsoft.SmallBasic.Library.Primitive.SetArrayValue(Microsoft.SmallBasic.Library.Primitive.SetArrayValue(Microsoft.SmallBasic.Library.Shapes.AddRectangle(cubesize, cubesize), cube[x], y), cube, x);
+                LitDev.LDShapes.BrushColour(cube[x][y], @"Transparent");
+                // Cell (1,1) sits one cube in from the left and one cube below statsspace,
+                // so index 0 is a margin.
+                Microsoft.SmallBasic.Library.Shapes.Move(cube[x][y], (x * cubesize), ((y * cubesize) + statsspace));
+                shapescreated += 1;
+                // The bar starts at 20. Example: a 10x10 grid with 50 shapes counted gives
+                // 50/100*100 + 20 = 70.
+                LitDev.LDControls.ProgressBarValue(progressbar, ((((shapescreated / (playfieldwidth * playfieldheight)) * 100) + 20)));
             }
         }
         walltex = LitDev.LDShapes.BrushImage((Microsoft.SmallBasic.Library.Program.Directory + @"\Wall.png"));
@@ -250,59 +232,47 @@ internal sealed partial class _SmallBasicProgram
         // This stays 0 until nextlevelwaitstartlevel sets it to 1.
         gamerunning = 0;
         colorareacubestotal = 0;
+        for (x = 1; (x <= playfieldwidth); x = (x + 1))
         {
-            x = 1;
-            for (; (x <= playfieldwidth); x = (x + 1))
+            for (y = 1; (y <= playfieldheight); y = (y + 1))
             {
-                {
-                    y = 1;
-                    for (; (y <= playfieldheight); y = (y + 1))
-                    {
-                        cubetype = Microsoft.SmallBasic.Library.Primitive.SetArrayValue(Microsoft.SmallBasic.Library.Primitive.SetArrayValue(@"", cubetype[x], y), cubetype, x);
-                    }
-                }
+                cubetype = Microsoft.SmallBasic.Library.Primitive.SetArrayValue(Microsoft.SmallBasic.Library.Primitive.SetArrayValue(@"", cubetype[x], y), cubetype, x);
             }
         }
+        for (y = 1; (y <= Microsoft.SmallBasic.Library.Array.GetItemCount(leveldata[level])); y = (y + 1))
         {
-            y = 1;
-            for (; (y <= Microsoft.SmallBasic.Library.Array.GetItemCount(leveldata[level])); y = (y + 1))
+            levellength = Microsoft.SmallBasic.Library.Text.GetLength(leveldata[level][y]);
+            for (x = 1; (x <= levellength); x = (x + 1))
             {
-                levellength = Microsoft.SmallBasic.Library.Text.GetLength(leveldata[level][y]);
+                levelblock = Microsoft.SmallBasic.Library.Text.GetSubText(leveldata[level][y], x, 1);
+                // S is the start cell. Like O, it is a paintable floor tile, marked "0" in
+                // cubetype and counted in colorareacubestotal. X becomes a wall. A space
+                // gets the empty texture and leaves cubetype empty.
+                if ((levelblock == @"S"))
                 {
-                    x = 1;
-                    for (; (x <= levellength); x = (x + 1))
+                    cubeposx = x;
+                    cubeposy = y;
+                    LitDev.LDShapes.BrushShape(cube[x][y], floortex);
+                    cubetype = Microsoft.SmallBasic.Library.Primitive.SetArrayValue(Microsoft.SmallBasic.Library.Primitive.SetArrayValue(@"0", cubetype[x], y), cubetype, x);
+                    colorareacubestotal += 1;
+                }
+                else {
+                    if ((levelblock == @"X"))
                     {
-                        levelblock = Microsoft.SmallBasic.Library.Text.GetSubText(leveldata[level][y], x, 1);
-                        // S is the start cell. Like O, it is a paintable floor tile, marked "0" in
-                        // cubetype and counted in colorareacubestotal. X becomes a wall. A space
-                        // gets the empty texture and leaves cubetype empty.
-                        if ((levelblock == @"S"))
+                        LitDev.LDShapes.BrushShape(cube[x][y], walltex);
+                        cubetype = Microsoft.SmallBasic.Library.Primitive.SetArrayValue(Microsoft.SmallBasic.Library.Primitive.SetArrayValue(@"X", cubetype[x], y), cubetype, x);
+                    }
+                    else {
+                        if ((levelblock == @"O"))
                         {
-                            cubeposx = x;
-                            cubeposy = y;
                             LitDev.LDShapes.BrushShape(cube[x][y], floortex);
                             cubetype = Microsoft.SmallBasic.Library.Primitive.SetArrayValue(Microsoft.SmallBasic.Library.Primitive.SetArrayValue(@"0", cubetype[x], y), cubetype, x);
                             colorareacubestotal += 1;
                         }
                         else {
-                            if ((levelblock == @"X"))
+                            if ((levelblock == @" "))
                             {
-                                LitDev.LDShapes.BrushShape(cube[x][y], walltex);
-                                cubetype = Microsoft.SmallBasic.Library.Primitive.SetArrayValue(Microsoft.SmallBasic.Library.Primitive.SetArrayValue(@"X", cubetype[x], y), cubetype, x);
-                            }
-                            else {
-                                if ((levelblock == @"O"))
-                                {
-                                    LitDev.LDShapes.BrushShape(cube[x][y], floortex);
-                                    cubetype = Microsoft.SmallBasic.Library.Primitive.SetArrayValue(Microsoft.SmallBasic.Library.Primitive.SetArrayValue(@"0", cubetype[x], y), cubetype, x);
-                                    colorareacubestotal += 1;
-                                }
-                                else {
-                                    if ((levelblock == @" "))
-                                    {
-                                        LitDev.LDShapes.BrushShape(cube[x][y], emptytex);
-                                    }
-                                }
+                                LitDev.LDShapes.BrushShape(cube[x][y], emptytex);
                             }
                         }
                     }
