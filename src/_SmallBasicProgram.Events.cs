@@ -257,6 +257,4 @@ internal sealed partial class _SmallBasicProgram
       }
     }
   }
-  public _SmallBasicProgram() {
-  }
 }

@@ -301,10 +301,10 @@ internal sealed partial class _SmallBasicProgram
         if (((LitDev.LDColours.GetLightness(levelrandomcolor) > 0.6) || (LitDev.LDColours.GetLightness(levelrandomcolor) < 0.5)))
         {
             randomlightness = Microsoft.SmallBasic.Library.Math.GetRandomNumber(60);
-                    if ((randomlightness < 30))
-                    {
-                        randomlightness = 30;
-                    }
+            if ((randomlightness < 30))
+            {
+                randomlightness = 30;
+            }
             randomlightness /= 100;
             levelrandomcolor = LitDev.LDColours.HSLtoRGB(LitDev.LDColours.GetHue(levelrandomcolor), LitDev.LDColours.GetSaturation(levelrandomcolor), randomlightness);
         }
@@ -313,10 +313,10 @@ internal sealed partial class _SmallBasicProgram
         if (((LitDev.LDColours.GetSaturation(levelrandomcolor) > 0.6) || (LitDev.LDColours.GetSaturation(levelrandomcolor) < 0.4)))
         {
             randomsaturation = Microsoft.SmallBasic.Library.Math.GetRandomNumber(60);
-                    if ((randomsaturation < 20))
-                    {
-                        randomsaturation = 20;
-                    }
+            if ((randomsaturation < 20))
+            {
+                randomsaturation = 20;
+            }
             randomsaturation /= 100;
             levelrandomcolor = LitDev.LDColours.HSLtoRGB(LitDev.LDColours.GetHue(levelrandomcolor), randomsaturation, LitDev.LDColours.GetLightness(levelrandomcolor));
         }
