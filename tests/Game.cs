@@ -76,14 +76,19 @@ internal static class Game
         return message;
     }
 
-    /// <summary>Does the action and, in the open-file dialog it shows, types the path and clicks Open.</summary>
-    internal static void ChooseFile(string path, Action action) => WhenShown("DialogForm", form =>
+    /// <summary>Does the action and, in the open-file dialog it shows, types the path and clicks Open.
+    /// Mono's dialog opens the folder it remembers from an earlier run; it is told the file's folder, which exists.</summary>
+    internal static void ChooseFile(string path, Action action)
     {
-        object dialog = form.GetType().GetField("owner", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
-        Func<string, Control> control = name => (Control)typeof(FileDialog).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(dialog);
-        control("fileNameComboBox").Text = path;
-        ((Button)control("openSaveButton")).PerformClick();
-    }, action);
+        typeof(Form).Assembly.GetType("System.Windows.Forms.MWFConfig").GetMethod("SetValue", Statics).Invoke(null, new object[] { "FileDialog", "LastFolder", System.IO.Path.GetDirectoryName(path) });
+        WhenShown("DialogForm", form =>
+        {
+            object dialog = form.GetType().GetField("owner", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
+            Func<string, Control> control = name => (Control)typeof(FileDialog).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(dialog);
+            control("fileNameComboBox").Text = path;
+            ((Button)control("openSaveButton")).PerformClick();
+        }, action);
+    }
 
     private static void WhenShown(string formType, Action<Form> answer, Action action)
     {
